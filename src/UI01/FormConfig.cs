@@ -72,6 +72,10 @@ namespace UI01
 
         private void comboBoxFound_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (comboBoxFound.SelectedIndex < 0)
+            {
+                return;
+            }
             DeviceControl.mb_device_t device = DeviceControl.mb_device[comboBoxFound.SelectedIndex];
             comboBoxBaud.SelectedIndex = device.baud_id;
             comboBoxFraming.SelectedIndex = device.data_type;

@@ -403,9 +403,10 @@ namespace UI01
             ushort[] unit;
             if (!read_regs(Regs.unit, 1, out unit) || !read_info() || !read_output() || !read_setting())
             {
+                string reason = Modbus_Poll.modbus.modbusStatus;
                 Modbus_Poll.modbus.Close();
                 status(false, "", "No answer from station " + DeviceControl.unitTargetStationID);
-                MessageBox.Show("Station " + DeviceControl.unitTargetStationID + " on " + DeviceControl.portName + " does not answer.",
+                MessageBox.Show("Station " + DeviceControl.unitTargetStationID + " on " + DeviceControl.portName + " does not answer: " + reason,
                     "Modbus Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
