@@ -215,12 +215,13 @@ def handle(req, base_pa):
 
 
 def framing_of(fd):
-    """(baud index, framing index) the program's end is set to."""
+    """(baud index, stop bits index) the program's end is set to. A pty keeps no
+    parity, so of the framing only the stop bits can be checked: N81, E81 and O81
+    are index 0 here, the framings with two stop bits 1."""
     attrs = termios.tcgetattr(fd)
     cflag, ospeed = attrs[2], attrs[5]
     baud = BAUDS.index(ospeed) if ospeed in BAUDS else -1
-    parity = 0 if not cflag & termios.PARENB else (4 if cflag & termios.PARODD else 2)
-    return baud, parity + (1 if cflag & termios.CSTOPB else 0)
+    return baud, 1 if cflag & termios.CSTOPB else 0
 
 
 def main():
@@ -264,8 +265,8 @@ def main():
                     if watch_fd is None:
                         watch_fd = os.open(args.watch, os.O_RDWR | os.O_NOCTTY | os.O_NONBLOCK)
                     seen = framing_of(watch_fd)
-                    if seen != (comm["baud"], comm["framing"]):
-                        print(f"SILENT: program uses baud/framing index {seen}, "
+                    if seen != (comm["baud"], comm["framing"] % 2):
+                        print(f"SILENT: program uses baud/stop bits index {seen}, "
                               f"device {comm['baud']}/{comm['framing']}", flush=True)
                         continue
                 except OSError as e:

@@ -23,20 +23,21 @@ namespace UI01.Tests
         public const string Ca71Port = "/tmp/ui01t-ca71";
         public static readonly string Repo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Devices).Assembly.Location), "../../../../.."));
 
-        private List<Process> links = new List<Process>();
+        private static List<Process> started = new List<Process>();
         private Process transmitter;
-        private Process ca71;
         private StringBuilder log = new StringBuilder();
 
         public Devices()
         {
-            links.Add(Pair(TransmitterPort));
-            links.Add(Pair(Ca71Port));
-            ca71 = Start("python3", "stubs/ca71.py " + Ca71Port + "-dev", new StringBuilder());
+            Pair(TransmitterPort);
+            Pair(Ca71Port);
+            Start("python3", "stubs/ca71.py " + Ca71Port + "-dev", null);
         }
 
         public static Process Pair(string port)
         {
+            File.Delete(port);
+            File.Delete(port + "-dev");
             Process socat = Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + port + "-dev", null);
             for (int i = 0; i < 50 && !(File.Exists(port) && File.Exists(port + "-dev")); i++)
             {
@@ -50,13 +51,13 @@ namespace UI01.Tests
             ProcessStartInfo info = new ProcessStartInfo(file, arguments);
             info.WorkingDirectory = Repo;
             info.UseShellExecute = false;
-            info.RedirectStandardOutput = output != null;
+            info.RedirectStandardOutput = info.RedirectStandardError = true;
             Process process = Process.Start(info);
-            if (output != null)
-            {
-                process.OutputDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
-                process.BeginOutputReadLine();
-            }
+            output = output ?? new StringBuilder();
+            process.OutputDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            started.Add(process);
             return process;
         }
 
@@ -90,9 +91,7 @@ namespace UI01.Tests
 
         public void Dispose()
         {
-            StopTransmitter();
-            ca71.Kill();
-            links.ForEach(p => p.Kill());
+            started.FindAll(p => !p.HasExited).ForEach(p => p.Kill());
         }
     }
 
@@ -124,7 +123,7 @@ namespace UI01.Tests
             Pump(100);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             form.Close();
             form.Dispose();

@@ -16,6 +16,12 @@ namespace UI01.Tests
             Directory.CreateDirectory(folder);
         }
 
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(folder, true);
+        }
+
         private Chart Chart
         {
             get { return Control<Chart>("chart1"); }

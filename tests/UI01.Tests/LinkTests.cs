@@ -147,22 +147,19 @@ namespace UI01.Tests
         public void SerialPortInterfaceSendsTextWithCrLf()
         {
             SerialPortInterface terminal = new SerialPortInterface();
-            using (System.Diagnostics.Process link = Devices.Pair("/tmp/ui01t-term"))
+            Devices.Pair("/tmp/ui01t-term");
+            terminal.PortName = "/tmp/ui01t-term";
+            Assert.True(terminal.Open());
+            terminal.output("HELLO");
+            using (FileStream other = new FileStream("/tmp/ui01t-term-dev", FileMode.Open, FileAccess.Read))
             {
-                terminal.PortName = "/tmp/ui01t-term";
-                Assert.True(terminal.Open());
-                terminal.output("HELLO");
-                using (FileStream other = new FileStream("/tmp/ui01t-term-dev", FileMode.Open, FileAccess.Read))
+                byte[] data = new byte[7];
+                int got = 0;
+                while (got < 7)
                 {
-                    byte[] data = new byte[7];
-                    int got = 0;
-                    while (got < 7)
-                    {
-                        got += other.Read(data, got, 7 - got);
-                    }
-                    Assert.Equal("HELLO\r\n", System.Text.Encoding.ASCII.GetString(data));
+                    got += other.Read(data, got, 7 - got);
                 }
-                link.Kill();
+                Assert.Equal("HELLO\r\n", System.Text.Encoding.ASCII.GetString(data));
             }
             SerialPortInterface missing = new SerialPortInterface();
             missing.PortName = "/tmp/ui01t-none";
