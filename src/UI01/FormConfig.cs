@@ -61,7 +61,7 @@ namespace UI01
                 for (int i = 0; i < DeviceControl.mb_device_count; i++)
                 {
                     DeviceControl.mb_device_t device = DeviceControl.mb_device[i];
-                    comboBoxFound.Items.Add("ID " + device.id + ", " + device.baud_string + " " + device.data_type_string + ", " + device.model_name + " " + device.fw_version);
+                    comboBoxFound.Items.Add("ID " + device.id + ", " + device.baud_string + " " + device.data_type_string + ", " + device.model_name.TrimEnd('\0') + " " + device.fw_version.TrimEnd('\0'));
                 }
                 if (comboBoxFound.Items.Count > 0)
                 {

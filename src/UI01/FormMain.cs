@@ -116,7 +116,7 @@ namespace UI01
             comboBoxDelayAC.SelectedIndex = 0;
             if (comboBoxPortAC_CA71.Items.Count > 0)
             {
-                comboBoxPortAC_CA71.SelectedIndex = comboBoxPortAC_CA71.Items.Count - 1;
+                comboBoxPortAC_CA71.SelectedIndex = 0;
             }
             checkBoxAlarmEnable1_CheckedChanged(null, null);
             comboBoxCh1Unit.SelectedIndex = 0;
