@@ -155,9 +155,21 @@ namespace Modbus_Poll
             }
             for (int i = 0; i < floatCount; i++)
             {
-                values[i] = BitConverter.ToSingle(BitConverter.GetBytes((uint)(regs[2 * i] << 16 | regs[2 * i + 1])), 0);
+                values[i] = RegsToFloat(regs, 2 * i);
             }
             return true;
+        }
+
+        public static float RegsToFloat(ushort[] regs, int index)
+        {
+            return BitConverter.ToSingle(BitConverter.GetBytes((uint)(regs[index] << 16 | regs[index + 1])), 0);
+        }
+
+        public static void FloatToRegs(ushort[] regs, int index, float value)
+        {
+            uint bits = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
+            regs[index] = (ushort)(bits >> 16);
+            regs[index + 1] = (ushort)bits;
         }
 
         public static bool WriteFloat(byte station, ushort start, ushort floatCount, float[] values)
@@ -165,9 +177,7 @@ namespace Modbus_Poll
             ushort[] regs = new ushort[floatCount * 2];
             for (int i = 0; i < floatCount; i++)
             {
-                uint bits = BitConverter.ToUInt32(BitConverter.GetBytes(values[i]), 0);
-                regs[2 * i] = (ushort)(bits >> 16);
-                regs[2 * i + 1] = (ushort)bits;
+                FloatToRegs(regs, 2 * i, values[i]);
             }
             return WriteUInt16(station, start, (ushort)regs.Length, regs);
         }

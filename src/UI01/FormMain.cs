@@ -135,22 +135,6 @@ namespace UI01
         #region Device registers
 
         /// <summary>
-        /// Floats take two registers, high word first; integers sit in the first register of
-        /// their two-register slot.
-        /// </summary>
-        private static float regs_to_float(ushort[] regs, int index)
-        {
-            return BitConverter.ToSingle(BitConverter.GetBytes((uint)(regs[index] << 16 | regs[index + 1])), 0);
-        }
-
-        private static void float_to_regs(ushort[] regs, int index, float value)
-        {
-            uint bits = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
-            regs[index] = (ushort)(bits >> 16);
-            regs[index + 1] = (ushort)bits;
-        }
-
-        /// <summary>
         /// Text is packed two characters a register, low byte first, and ends at the first zero.
         /// </summary>
         private static string regs_to_string(ushort[] regs, int index, int count)
@@ -235,10 +219,10 @@ namespace UI01
             labelInfo_OUT1_Current.Text = regs[Regs.out1CurrentDAC - Regs.ch1_voltageOrCurrent].ToString();
             labelInfo_Date.Text = string.Format("{0}/{1:D2}/{2:D2}", date[0], date[2] / 100, date[2] % 100);
             labelInfo_SensorType.Text = date[Regs.tableVerCode - Regs.yearCalibration].ToString();
-            labelInfo_Upper_Pressure.Text = FloatToString(regs_to_float(factory, 0));
-            labelInfo_Lower_Pressure.Text = FloatToString(regs_to_float(factory, Regs.minPressure - Regs.maxPressure));
-            labelInfo_FlowOffset.Text = FloatToString(regs_to_float(factory, Regs.pressureOffset - Regs.maxPressure));
-            labelInfo_Multiple.Text = FloatToString(regs_to_float(factory, Regs.multiple - Regs.maxPressure));
+            labelInfo_Upper_Pressure.Text = FloatToString(Modbus_Poll.modbus.RegsToFloat(factory, 0));
+            labelInfo_Lower_Pressure.Text = FloatToString(Modbus_Poll.modbus.RegsToFloat(factory, Regs.minPressure - Regs.maxPressure));
+            labelInfo_FlowOffset.Text = FloatToString(Modbus_Poll.modbus.RegsToFloat(factory, Regs.pressureOffset - Regs.maxPressure));
+            labelInfo_Multiple.Text = FloatToString(Modbus_Poll.modbus.RegsToFloat(factory, Regs.multiple - Regs.maxPressure));
             return true;
         }
 
@@ -261,8 +245,8 @@ namespace UI01
             float[,] ranges = radioButtonCurr1.Checked ? curr_ranges : volt_ranges;
             for (int i = 0; i < ranges.GetLength(0); i++)
             {
-                if (ranges[i, 0] == regs_to_float(regs, Regs.ch1_upperOutRange - Regs.ch1_voltageOrCurrent) &&
-                    ranges[i, 1] == regs_to_float(regs, Regs.ch1_lowerOutRange - Regs.ch1_voltageOrCurrent))
+                if (ranges[i, 0] == Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_upperOutRange - Regs.ch1_voltageOrCurrent) &&
+                    ranges[i, 1] == Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_lowerOutRange - Regs.ch1_voltageOrCurrent))
                 {
                     comboBoxAnalogRange1.SelectedIndex = i;
                 }
@@ -271,12 +255,12 @@ namespace UI01
             comboBoxFilter.SelectedIndex = Math.Min((int)regs[Regs.ch1_responseRate - Regs.ch1_voltageOrCurrent], comboBoxFilter.Items.Count - 1);
             comboBoxSignal.SelectedIndex = Math.Min((int)signal[0], comboBoxSignal.Items.Count - 1);
             checkBoxAlarmEnable1.Checked = regs[Regs.ch1_alarmMode - Regs.ch1_voltageOrCurrent] != 0;
-            set_numeric(numericUpDownAnalogUpper1, regs_to_float(regs, Regs.ch1_upperMeasureRange - Regs.ch1_voltageOrCurrent));
-            set_numeric(numericUpDownAnalogLower1, regs_to_float(regs, Regs.ch1_lowerMeasureRange - Regs.ch1_voltageOrCurrent));
-            set_numeric(numericUpDownSwitchUpper1, regs_to_float(regs, Regs.ch1_upperPoint - Regs.ch1_voltageOrCurrent));
-            set_numeric(numericUpDownSwitchLower1, regs_to_float(regs, Regs.ch1_lowerPoint - Regs.ch1_voltageOrCurrent));
-            set_numeric(numericUpDownLevelUpper1, regs_to_float(regs, Regs.ch1_upperLevel - Regs.ch1_voltageOrCurrent));
-            set_numeric(numericUpDownLevelLower1, regs_to_float(regs, Regs.ch1_lowerLevel - Regs.ch1_voltageOrCurrent));
+            set_numeric(numericUpDownAnalogUpper1, Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_upperMeasureRange - Regs.ch1_voltageOrCurrent));
+            set_numeric(numericUpDownAnalogLower1, Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_lowerMeasureRange - Regs.ch1_voltageOrCurrent));
+            set_numeric(numericUpDownSwitchUpper1, Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_upperPoint - Regs.ch1_voltageOrCurrent));
+            set_numeric(numericUpDownSwitchLower1, Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_lowerPoint - Regs.ch1_voltageOrCurrent));
+            set_numeric(numericUpDownLevelUpper1, Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_upperLevel - Regs.ch1_voltageOrCurrent));
+            set_numeric(numericUpDownLevelLower1, Modbus_Poll.modbus.RegsToFloat(regs, Regs.ch1_lowerLevel - Regs.ch1_voltageOrCurrent));
             return true;
         }
 
@@ -293,13 +277,13 @@ namespace UI01
             numericUpDownDeviceID.Value = Math.Max(1, Math.Min(247, (int)link[0]));
             comboBoxDeviceBaudRate.SelectedIndex = Math.Min((int)link[2], comboBoxDeviceBaudRate.Items.Count - 1);
             comboBoxDeviceFrameType.SelectedIndex = Math.Min((int)link[4], comboBoxDeviceFrameType.Items.Count - 1);
-            set_numeric(numericUpDown_Setting_PresssureOffset, regs_to_float(regs, 0));
-            set_numeric(numericUpDown_Setting_Multiple, regs_to_float(regs, Regs.multiple - Regs.pressureOffset));
+            set_numeric(numericUpDown_Setting_PresssureOffset, Modbus_Poll.modbus.RegsToFloat(regs, 0));
+            set_numeric(numericUpDown_Setting_Multiple, Modbus_Poll.modbus.RegsToFloat(regs, Regs.multiple - Regs.pressureOffset));
             comboBox_Setting_Method.SelectedIndex = Math.Min((int)regs[Regs.DipSwitchEnable - Regs.pressureOffset], 1);
             comboBox_Setting_Disp2.SelectedIndex = Math.Min((int)regs[Regs.DipSwitchOutType - Regs.pressureOffset], 1);
             comboBox_Setting_Disp4.SelectedIndex = Math.Min((int)regs[Regs.signalType - Regs.pressureOffset], 1);
-            set_numeric(numericUpDownAnalogUpper1_2, regs_to_float(range, 0));
-            set_numeric(numericUpDownAnalogLower1_2, regs_to_float(range, Regs.ch1_lowerMeasureRange - Regs.ch1_upperMeasureRange));
+            set_numeric(numericUpDownAnalogUpper1_2, Modbus_Poll.modbus.RegsToFloat(range, 0));
+            set_numeric(numericUpDownAnalogLower1_2, Modbus_Poll.modbus.RegsToFloat(range, Regs.ch1_lowerMeasureRange - Regs.ch1_upperMeasureRange));
             return true;
         }
 
@@ -330,7 +314,7 @@ namespace UI01
             {
                 return false;
             }
-            set_numeric(numericUpDown_Factory_PresssureLowCut, regs_to_float(lowcut, 0));
+            set_numeric(numericUpDown_Factory_PresssureLowCut, Modbus_Poll.modbus.RegsToFloat(lowcut, 0));
             return true;
         }
 
@@ -736,17 +720,17 @@ namespace UI01
             float[,] ranges = radioButtonCurr1.Checked ? curr_ranges : volt_ranges;
             ushort[] regs = new ushort[28];
             regs[0] = (ushort)(radioButtonCurr1.Checked ? 1 : 0);
-            float_to_regs(regs, Regs.ch1_upperOutRange - Regs.ch1_voltageOrCurrent, ranges[comboBoxAnalogRange1.SelectedIndex, 0]);
-            float_to_regs(regs, Regs.ch1_lowerOutRange - Regs.ch1_voltageOrCurrent, ranges[comboBoxAnalogRange1.SelectedIndex, 1]);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_upperOutRange - Regs.ch1_voltageOrCurrent, ranges[comboBoxAnalogRange1.SelectedIndex, 0]);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_lowerOutRange - Regs.ch1_voltageOrCurrent, ranges[comboBoxAnalogRange1.SelectedIndex, 1]);
             regs[Regs.ch1_phyQuantity - Regs.ch1_voltageOrCurrent] = (ushort)comboBoxQuantity1.SelectedIndex;
-            float_to_regs(regs, Regs.ch1_upperMeasureRange - Regs.ch1_voltageOrCurrent, (float)numericUpDownAnalogUpper1.Value);
-            float_to_regs(regs, Regs.ch1_lowerMeasureRange - Regs.ch1_voltageOrCurrent, (float)numericUpDownAnalogLower1.Value);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_upperMeasureRange - Regs.ch1_voltageOrCurrent, (float)numericUpDownAnalogUpper1.Value);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_lowerMeasureRange - Regs.ch1_voltageOrCurrent, (float)numericUpDownAnalogLower1.Value);
             regs[Regs.ch1_responseRate - Regs.ch1_voltageOrCurrent] = (ushort)comboBoxFilter.SelectedIndex;
             regs[Regs.ch1_alarmMode - Regs.ch1_voltageOrCurrent] = (ushort)(checkBoxAlarmEnable1.Checked ? 1 : 0);
-            float_to_regs(regs, Regs.ch1_upperPoint - Regs.ch1_voltageOrCurrent, (float)numericUpDownSwitchUpper1.Value);
-            float_to_regs(regs, Regs.ch1_lowerPoint - Regs.ch1_voltageOrCurrent, (float)numericUpDownSwitchLower1.Value);
-            float_to_regs(regs, Regs.ch1_upperLevel - Regs.ch1_voltageOrCurrent, (float)numericUpDownLevelUpper1.Value);
-            float_to_regs(regs, Regs.ch1_lowerLevel - Regs.ch1_voltageOrCurrent, (float)numericUpDownLevelLower1.Value);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_upperPoint - Regs.ch1_voltageOrCurrent, (float)numericUpDownSwitchUpper1.Value);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_lowerPoint - Regs.ch1_voltageOrCurrent, (float)numericUpDownSwitchLower1.Value);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_upperLevel - Regs.ch1_voltageOrCurrent, (float)numericUpDownLevelUpper1.Value);
+            Modbus_Poll.modbus.FloatToRegs(regs, Regs.ch1_lowerLevel - Regs.ch1_voltageOrCurrent, (float)numericUpDownLevelLower1.Value);
             bool ok = write_regs(Regs.ch1_voltageOrCurrent, regs) &&
                 write_regs(Regs.signalType, new ushort[] { (ushort)comboBoxSignal.SelectedIndex });
             status(ok, "Output settings written", "Output settings write error");
@@ -846,8 +830,8 @@ namespace UI01
             }
             ushort[] dip = { (ushort)comboBox_Setting_Method.SelectedIndex, 0, (ushort)comboBox_Setting_Disp2.SelectedIndex };
             ushort[] range = new ushort[8];
-            float_to_regs(range, 0, (float)numericUpDownAnalogUpper1_2.Value);
-            float_to_regs(range, Regs.ch1_lowerMeasureRange - Regs.ch1_upperMeasureRange, (float)numericUpDownAnalogLower1_2.Value);
+            Modbus_Poll.modbus.FloatToRegs(range, 0, (float)numericUpDownAnalogUpper1_2.Value);
+            Modbus_Poll.modbus.FloatToRegs(range, Regs.ch1_lowerMeasureRange - Regs.ch1_upperMeasureRange, (float)numericUpDownAnalogLower1_2.Value);
             bool ok = write_regs(Regs.DipSwitchEnable, dip) &&
                 write_regs(Regs.signalType, new ushort[] { (ushort)comboBox_Setting_Disp4.SelectedIndex }) &&
                 (comboBox_Setting_Method.SelectedIndex == 0 || write_regs(Regs.ch1_upperMeasureRange, range));
@@ -993,7 +977,7 @@ namespace UI01
                 return;
             }
             int row = selected_row(OriginalDataGrid);
-            OriginalDataGrid.Rows[row].Cells[0].Value = FloatToString(regs_to_float(raw, 0));
+            OriginalDataGrid.Rows[row].Cells[0].Value = FloatToString(Modbus_Poll.modbus.RegsToFloat(raw, 0));
             OriginalDataGrid.Rows[row].Cells[1].Value = FloatToString((float)pressure);
             if (write_original_data())
             {
