@@ -3,6 +3,7 @@
 # testing it on a machine without the hardware (run as root, from anywhere).
 #   /dev/ttyUSB0 <-> /tmp/ui01-tx    pressure transmitter (stubs/transmitter.py)
 #   /dev/ttyUSB1 <-> /tmp/ui01-ca71  process calibrator   (stubs/ca71.py)
+# The transmitter's analog output is wired to the calibrator's input through /tmp/ui01-wire.
 # Extra arguments go to the transmitter, e.g.: stubs/start.sh --pressure 300
 # Logs: /tmp/ui01-transmitter.log, /tmp/ui01-ca71.log
 set -u
@@ -39,8 +40,8 @@ for _ in $(seq 50); do
 done
 [ -e /tmp/ui01-tx ] && [ -e /tmp/ui01-ca71 ] || { echo "socat did not create the ptys" >&2; exit 1; }
 
-python3 "$STUBS/transmitter.py" /tmp/ui01-tx --watch /dev/ttyUSB0 "$@" >/tmp/ui01-transmitter.log 2>&1 & PIDS+=($!)
-python3 "$STUBS/ca71.py" /tmp/ui01-ca71 >/tmp/ui01-ca71.log 2>&1 & PIDS+=($!)
+python3 "$STUBS/transmitter.py" /tmp/ui01-tx --watch /dev/ttyUSB0 --wire /tmp/ui01-wire "$@" >/tmp/ui01-transmitter.log 2>&1 & PIDS+=($!)
+python3 "$STUBS/ca71.py" /tmp/ui01-ca71 --wire /tmp/ui01-wire >/tmp/ui01-ca71.log 2>&1 & PIDS+=($!)
 
 if [ ! -f "$EXE" ]; then
     dotnet build "$REPO/src/UI01.csproj"

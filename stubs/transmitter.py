@@ -3,10 +3,11 @@
 
 For trying and testing the program on a machine without the hardware: it
 serves the transmitter's holding registers on one end of a socat pty pair
-while the program opens the other end.
+while the program opens the other end. Its analog output is wired to the CA71
+stand-in (stubs/ca71.py) through the file given with --wire.
 
 Usage: python3 stubs/transmitter.py DEVICE_END [--watch PROGRAM_END]
-                                   [--pressure PA] [--id N]
+                                   [--pressure PA] [--id N] [--wire FILE]
 """
 import argparse
 import math
@@ -101,7 +102,20 @@ def update_pressure(base_pa):
 # --- factory function block -----------------------------------------------
 
 state = {"unlocked": False, "dac_mode": False, "output": None,
-         "thresholds": [3900, 200, 4095, 0]}
+         "thresholds": [3900, 200, 4095, 0], "wire": None}
+
+
+def put_out(counts):
+    """The analog stage's output for DAC counts, a little off the ideal 400..4000 counts
+    -> 0..10 V and 800..4000 counts -> 4..20 mA so that calibration has something to
+    correct. Written as "volts milliamps" to the wire file that the CA71 stand-in reads."""
+    volts = (counts - 400) / 360.0 * 1.012 + 0.015
+    milliamps = counts / 200.0 * 0.994 + 0.03
+    print(f"  analog stage: {volts:.4f} V, {milliamps:.4f} mA", flush=True)
+    if state["wire"]:
+        with open(state["wire"] + ".new", "w") as f:
+            f.write(f"{volts:.6f} {milliamps:.6f}\n")
+        os.replace(state["wire"] + ".new", state["wire"])
 
 
 def ref_to_counts(value, refs, counts):
@@ -147,6 +161,7 @@ def run_function():
         channel, kind, counts = state["output"]
         print(f"  analog output: channel={channel} type={['volt', 'current'][kind] if kind in (0, 1) else kind} "
               f"DAC={counts}", flush=True)
+        put_out(counts)
     if sub in (5, 6):
         print(f"  thresholds={state['thresholds']}", flush=True)
     return 0
@@ -230,7 +245,11 @@ def main():
     ap.add_argument("--watch", help="the program's end of the pty pair (checks baud/framing)")
     ap.add_argument("--pressure", type=float, default=250.0, help="simulated pressure in Pa")
     ap.add_argument("--id", type=int, default=1, help="station ID")
+    ap.add_argument("--wire", help="file that carries the analog output to the CA71 stand-in")
     args = ap.parse_args()
+    state["wire"] = args.wire
+    if args.wire and os.path.exists(args.wire):
+        os.remove(args.wire)   # nothing put out yet
 
     init_registers(args.id)
     comm = {"id": regs[82], "baud": regs[84], "framing": regs[86]}

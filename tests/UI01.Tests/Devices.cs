@@ -15,12 +15,13 @@ namespace UI01.Tests
 {
     /// <summary>
     /// The stand-in transmitter and CA71 from stubs/, each on a socat pty pair whose program end
-    /// the tests open. The transmitter starts afresh for every test.
+    /// the tests open, wired as on the bench. The transmitter starts afresh for every test.
     /// </summary>
     public class Devices : IDisposable
     {
         public const string TransmitterPort = "/tmp/ui01t-tx";
         public const string Ca71Port = "/tmp/ui01t-ca71";
+        public const string Wire = "/tmp/ui01t-wire";
         public static readonly string Repo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Devices).Assembly.Location), "../../../../.."));
 
         private static List<Process> started = new List<Process>();
@@ -31,7 +32,7 @@ namespace UI01.Tests
         {
             Pair(TransmitterPort);
             Pair(Ca71Port);
-            Start("python3", "stubs/ca71.py " + Ca71Port + "-dev", null);
+            Start("python3", "stubs/ca71.py " + Ca71Port + "-dev --wire " + Wire, null);
         }
 
         public static Process Pair(string port)
@@ -68,7 +69,7 @@ namespace UI01.Tests
             {
                 log.Clear();
             }
-            transmitter = Start("python3", "stubs/transmitter.py " + TransmitterPort + "-dev --watch " + TransmitterPort, log);
+            transmitter = Start("python3", "stubs/transmitter.py " + TransmitterPort + "-dev --watch " + TransmitterPort + " --wire " + Wire, log);
             while (!TransmitterLog.Contains("stand-in"))
             {
                 Thread.Sleep(20);

@@ -165,15 +165,24 @@ namespace UI01.Tests
 
             Enable(Devices.Ca71Port);
             Assert.Equal("AC on", DeviceControl.ctrlStatus);
-            Assert.True(Get<CalibratorDriver>(form, "ca71").source_set_data("5"));
-            Click("buttonCh1Curr_Click");
-            Click("buttonAnalogOutputCalib_Click");
-            Assert.Equal("Output calibration done", DeviceControl.ctrlStatus);
-            Assert.InRange(ReadFloat(Regs.out1CurrentRef_2nd), 4.99f, 5.01f);
+            // The stand-in's analog stage at the DAC points 400, 1300 .. 4000 and 800, 1600 .. 4000.
+            Calibrate("buttonCh1Volt_Click", Regs.out1Voltage, Regs.out1VoltageRef_2nd, 0.015f, 2.545f, 5.075f, 7.605f, 10.135f);
+            Calibrate("buttonCh1Curr_Click", Regs.out1Current, Regs.out1CurrentRef_2nd, 4.006f, 7.982f, 11.958f, 15.934f, 19.91f);
 
             Set(Control<PressButton>("buttonAC_enable"), "StateNow", 0);
             Click("buttonAC_enable_Click");
             Assert.Equal("AC off", DeviceControl.ctrlStatus);
+        }
+
+        private void Calibrate(string channel, ushort basic, ushort points, params float[] expected)
+        {
+            Click(channel);
+            Click("buttonAnalogOutputCalib_Click");
+            Assert.Equal("Output calibration done", DeviceControl.ctrlStatus);
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.InRange(ReadFloat(i == 0 ? basic : (ushort)(points + 2 * (i - 1))), expected[i] - 0.001f, expected[i] + 0.001f);
+            }
         }
 
         [Fact]
