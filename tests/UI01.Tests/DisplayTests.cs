@@ -39,7 +39,7 @@ namespace UI01.Tests
             Tick();
             float value = float.Parse(Control<Label>("labelValue1").Text);
             Assert.InRange(value, 2.3f, 2.7f);
-            Assert.Equal(value, Chart.Series[0].Points[0].YValues[0], 3);
+            Assert.Equal(value, Chart.Series[0].Points[0].YValues[0], 0.0001);
             Assert.Single(Get<System.Collections.Generic.List<DateTime>>(form, "plot_date_time"));
 
             devices.StopTransmitter();
