@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.IO.Ports;
 using System.Threading;
@@ -430,7 +431,7 @@ namespace UI01
 
                     string sign_str = temp.Substring(0, 1);
                     string value_str = temp.Substring(1);
-                    if (Double.TryParse(value_str, out data) == true)
+                    if (Double.TryParse(value_str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out data) == true)
                     {
                         if (sign_str == "-") { data = data * -1.0; }
                         return true;
@@ -642,9 +643,9 @@ namespace UI01
         }
 
         /// <summary>
-        /// double.ToString uses the current culture, so the decimal separator in the sent text
-        /// follows the machine's settings.
+        /// The value is written with the invariant culture, so the decimal separator is always a
+        /// dot, whatever the machine's settings.
         /// </summary>
-        public bool source_set_data(double data) { return source_set_data(data.ToString()); }
+        public bool source_set_data(double data) { return source_set_data(data.ToString(CultureInfo.InvariantCulture)); }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -257,6 +258,20 @@ namespace UI01.Tests
             Assert.True(ca71.source_set_data(-2.25));
             Assert.True(ca71.meas_get_data(out data));
             Assert.InRange(data, -2.251, -2.249);
+
+            // A comma-decimal machine still sends and reads the calibrator's dot-decimal text.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.True(ca71.source_set_data(3.75));
+                Assert.True(ca71.meas_get_data(out data));
+                Assert.InRange(data, 3.749, 3.751);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             // The over-range reply still parses as a number.
             Assert.True(ca71.source_set_data("123456"));
