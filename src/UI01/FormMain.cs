@@ -1365,7 +1365,7 @@ namespace UI01
                     {
                         DataRowCollection drc = dt.Rows;
                         int count = drc.Count;
-                        for (int i = 1; i < count; i++)
+                        for (int i = 0; i < count; i++)
                         {
                             string tableName = drc[i][2].ToString().Trim();
                             Console.WriteLine(tableName);
@@ -1623,7 +1623,7 @@ namespace UI01
                 float tm = Convert.ToSingle(numericUpDown_Setting_V_TM.Value);
                 float rh = Convert.ToSingle(numericUpDown_Setting_V_RH.Value);
                 float k = Convert.ToSingle(numericUpDown_Setting_V_K.Value);
-                float ppm = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * autocalib_delay_display_ms);
+                float ppm = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * 100); // hPa to Pa
                 float analog = Convert.ToSingle(numericUpDownAnalogUpper1.Value);
                 label_p2v_upper.Text = p_to_v(tm, rh, k, ppm, analog, QuantityUnit[0].Ch1_unit).ToString("F2") + " m/s";
             }
@@ -1636,7 +1636,7 @@ namespace UI01
                 float tm = Convert.ToSingle(numericUpDown_Setting_V_TM.Value);
                 float rh = Convert.ToSingle(numericUpDown_Setting_V_RH.Value);
                 float k = Convert.ToSingle(numericUpDown_Setting_V_K.Value);
-                float ppm = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * autocalib_delay_display_ms);
+                float ppm = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * 100); // hPa to Pa
                 float analog = Convert.ToSingle(numericUpDownAnalogLower1.Value);
                 label_p2v_lower.Text = p_to_v(tm, rh, k, ppm, analog, QuantityUnit[0].Ch1_unit).ToString("F2") + " m/s";
             }
