@@ -70,6 +70,7 @@ namespace UI01
                 _serialPort.RtsEnable = true;
                 _serialPort.DtrEnable = true;
 
+                _serialPort.DataReceived -= new SerialDataReceivedEventHandler(_serialPort_DataReceived);
                 _serialPort.DataReceived += new SerialDataReceivedEventHandler(_serialPort_DataReceived);
                 _serialPort.Open();
             }
