@@ -58,7 +58,8 @@ namespace PressButtonDemo.Calib
             else if (e.KeyChar != (int)Keys.Back)
             {
                 TextBox tb = (TextBox)sender;
-                string val = tb.Text;
+                // The key replaces the selection at the caret, so the check runs on that result.
+                string val = tb.Text.Remove(tb.SelectionStart, tb.SelectionLength);
 
                 // IF THE TEXT IS EMPTY, ALLOW A LEADING + or - SIGN...
                 if (val == string.Empty)
@@ -72,7 +73,7 @@ namespace PressButtonDemo.Calib
                 }
 
                 // FOR OTHER SITUATIONS...
-                val += e.KeyChar.ToString();
+                val = val.Insert(tb.SelectionStart, e.KeyChar.ToString());
                 float d;
                 if (!float.TryParse(val, out d))
                     e.Handled = true;           // NEGLECT LETTERS OTHER THAN NUMBER
