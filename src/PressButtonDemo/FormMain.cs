@@ -19,6 +19,7 @@ namespace PressButtonDemo
             private bool StateOnMouseUpOnce;
             private string StateOnMouseUpText = "";
             private string[] StateLabel = new string[1] { "BUTTON" };
+            private bool StateMouseDown;
             private System.Timers.Timer StateTimer;
 
             public PressButton()
@@ -35,15 +36,20 @@ namespace PressButtonDemo
                     new ElapsedEventHandler(StateTimerTickCallBack);
             }
             
-            // suppress base click
+            // suppress base click while the mouse holds the button; the keyboard and PerformClick
+            // still click
             protected override void OnClick(EventArgs e)
             {
-                // nothing
+                if (!StateMouseDown) base.OnClick(e);
             }
 
             protected override void OnMouseDown(MouseEventArgs e)
             {
-                StateTimer.Start();
+                if (e.Button == MouseButtons.Left)
+                {
+                    StateMouseDown = true;
+                    StateTimer.Start();
+                }
                 base.OnMouseDown(e);
             }
             protected override void OnMouseUp(MouseEventArgs e)
@@ -52,8 +58,9 @@ namespace PressButtonDemo
                 // reached while held.
                 StateTimer.Stop();
                 base.OnMouseUp(e);
-                // raise the suppressed click on release
-                base.OnClick(e);
+                // raise the suppressed click on a left release over the button
+                if (e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location)) base.OnClick(e);
+                StateMouseDown = false;
                 // reset states
                 StateNow = 0;
                 // A manual text shows for one release only; later releases go back to label 0.
@@ -99,7 +106,8 @@ namespace PressButtonDemo
             void StateTimerTickCallBack(object sender, ElapsedEventArgs e)
             {
                 // With StateMax 3 and 2000 ms, holding 4 s shows label 2 and holding 6 s wraps
-                // back to label 0.
+                // back to label 0. A tick posted just before the release is dropped.
+                if (!StateTimer.Enabled) return;
                 StateNow++;
                 if (StateNow >= StateMax) StateNow = 0;
                 this.Text = StateLabel[StateNow];

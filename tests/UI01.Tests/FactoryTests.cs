@@ -375,10 +375,12 @@ namespace UI01.Tests
         {
             PressButton button = new PressButton();
             button.SetStates(3, new[] { "A", "B", "C" });
-            button.StateTimeIntervalMs = 500;
-            Assert.Equal(500, button.StateTimeIntervalMs);
+            // Long enough that only the calls below step the held button.
+            button.StateTimeIntervalMs = 60000;
+            Assert.Equal(60000, button.StateTimeIntervalMs);
             int clickedAt = -1;
             button.Click += (s, e) => clickedAt = button.StateIndex;
+            ProgramTest.Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             for (int i = 0; i < 2; i++)
             {
                 ProgramTest.Call(button, "StateTimerTickCallBack", null, null);
