@@ -15,8 +15,6 @@ namespace UI01
 {
     public partial class FormMain : Form
     {
-        private const int autocalib_delay_display_ms = 100;
-        private const int autocalib_delay_check_ms = 1000;
         private const int autocalib_delay_mode_ms = 2000;
 
         /// <summary>

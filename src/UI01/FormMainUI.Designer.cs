@@ -399,7 +399,7 @@ namespace UI01
             resources.ApplyResources(numericUpDown_Min_Scale, "numericUpDown_Min_Scale");
             numericUpDown_Min_Scale.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
             numericUpDown_Min_Scale.Maximum = new decimal(new int[] { 1410065407, 2, 0, 0 });
-            numericUpDown_Min_Scale.Minimum = new decimal(new int[] { 1410065407, 2, 0, int.MinValue });
+            numericUpDown_Min_Scale.Minimum = new decimal(new int[] { 1410065407, 2, 0, -2147483648 });
             numericUpDown_Min_Scale.Name = "numericUpDown_Min_Scale";
             numericUpDown_Min_Scale.ValueChanged += new System.EventHandler(numericUpDown_Min_Scale_ValueChanged);
             // 
@@ -409,9 +409,9 @@ namespace UI01
             resources.ApplyResources(numericUpDown_Max_Scale, "numericUpDown_Max_Scale");
             numericUpDown_Max_Scale.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
             numericUpDown_Max_Scale.Maximum = new decimal(new int[] { 1410065407, 2, 0, 0 });
-            numericUpDown_Max_Scale.Minimum = new decimal(new int[] { 1410065407, 2, 0, int.MinValue });
+            numericUpDown_Max_Scale.Minimum = new decimal(new int[] { 1410065407, 2, 0, -2147483648 });
             numericUpDown_Max_Scale.Name = "numericUpDown_Max_Scale";
-            numericUpDown_Max_Scale.Value = new decimal(new int[] { autocalib_delay_display_ms, 0, 0, 0 });
+            numericUpDown_Max_Scale.Value = new decimal(new int[] { 100, 0, 0, 0 });
             numericUpDown_Max_Scale.ValueChanged += new System.EventHandler(numericUpDown_Max_Scale_ValueChanged);
             // 
             // label_YZoom
@@ -838,7 +838,7 @@ namespace UI01
             numericUpDown_Setting_V_Area.DecimalPlaces = 4;
             numericUpDown_Setting_V_Area.Increment = new decimal(new int[] { 1, 0, 0, 262144 });
             resources.ApplyResources(numericUpDown_Setting_V_Area, "numericUpDown_Setting_V_Area");
-            numericUpDown_Setting_V_Area.Maximum = new decimal(new int[] { autocalib_delay_check_ms, 0, 0, 0 });
+            numericUpDown_Setting_V_Area.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             numericUpDown_Setting_V_Area.Minimum = new decimal(new int[] { 1, 0, 0, 262144 });
             numericUpDown_Setting_V_Area.Name = "numericUpDown_Setting_V_Area";
             numericUpDown_Setting_V_Area.Value = new decimal(new int[] { 98, 0, 0, 131072 });
@@ -868,8 +868,8 @@ namespace UI01
             numericUpDown_Setting_V_Pair.DecimalPlaces = 2;
             numericUpDown_Setting_V_Pair.Increment = new decimal(new int[] { 1, 0, 0, 131072 });
             resources.ApplyResources(numericUpDown_Setting_V_Pair, "numericUpDown_Setting_V_Pair");
-            numericUpDown_Setting_V_Pair.Maximum = new decimal(new int[] { autocalib_delay_mode_ms, 0, 0, 0 });
-            numericUpDown_Setting_V_Pair.Minimum = new decimal(new int[] { autocalib_delay_display_ms, 0, 0, 0 });
+            numericUpDown_Setting_V_Pair.Maximum = new decimal(new int[] { 2000, 0, 0, 0 });
+            numericUpDown_Setting_V_Pair.Minimum = new decimal(new int[] { 100, 0, 0, 0 });
             numericUpDown_Setting_V_Pair.Name = "numericUpDown_Setting_V_Pair";
             numericUpDown_Setting_V_Pair.Value = new decimal(new int[] { 101325, 0, 0, 131072 });
             // 
@@ -969,8 +969,8 @@ namespace UI01
             numericUpDown_Setting_PresssureOffset.DecimalPlaces = 3;
             numericUpDown_Setting_PresssureOffset.Increment = new decimal(new int[] { 1, 0, 0, 196608 });
             resources.ApplyResources(numericUpDown_Setting_PresssureOffset, "numericUpDown_Setting_PresssureOffset");
-            numericUpDown_Setting_PresssureOffset.Maximum = new decimal(new int[] { autocalib_delay_mode_ms, 0, 0, 0 });
-            numericUpDown_Setting_PresssureOffset.Minimum = new decimal(new int[] { autocalib_delay_mode_ms, 0, 0, int.MinValue });
+            numericUpDown_Setting_PresssureOffset.Maximum = new decimal(new int[] { 2000, 0, 0, 0 });
+            numericUpDown_Setting_PresssureOffset.Minimum = new decimal(new int[] { 2000, 0, 0, -2147483648 });
             numericUpDown_Setting_PresssureOffset.Name = "numericUpDown_Setting_PresssureOffset";
             // 
             // label12
@@ -1471,7 +1471,7 @@ namespace UI01
             numericUpDown_Factory_PresssureLowCut.DecimalPlaces = 3;
             resources.ApplyResources(numericUpDown_Factory_PresssureLowCut, "numericUpDown_Factory_PresssureLowCut");
             numericUpDown_Factory_PresssureLowCut.Increment = new decimal(new int[] { 1, 0, 0, 196608 });
-            numericUpDown_Factory_PresssureLowCut.Maximum = new decimal(new int[] { autocalib_delay_mode_ms, 0, 0, 0 });
+            numericUpDown_Factory_PresssureLowCut.Maximum = new decimal(new int[] { 2000, 0, 0, 0 });
             numericUpDown_Factory_PresssureLowCut.Name = "numericUpDown_Factory_PresssureLowCut";
             // 
             // groupBox6
@@ -1672,7 +1672,7 @@ namespace UI01
             // 
             // timerDisplay
             // 
-            timerDisplay.Interval = autocalib_delay_check_ms;
+            timerDisplay.Interval = 1000;
             timerDisplay.Tick += new System.EventHandler(timerDisplay_Tick);
             // 
             // FormMain
