@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
+using UI01;
 
 namespace ModbusDeviceScanner
 {
@@ -70,10 +71,9 @@ namespace ModbusDeviceScanner
                                     myUIProgBar(station_id_now, progressBarStationID);
                                     myUILabel(station_id_now.ToString(), labelStationID);
 
-                                    // The literal 6 must equal dataTypes.Length. For example, baud
-                                    // 1, framing 2, station 10 gives 1*6*247 + 2*247 + 10 = 1986,
-                                    // and 100*1986/7410 rounds to 27%.
-                                    int overall_count = baud_now * 6 * addressMax + data_type_now * addressMax + station_id_now;
+                                    // For example, baud 1, framing 2, station 10 gives 1*6*247 +
+                                    // 2*247 + 10 = 1986, and 100*1986/7410 rounds to 27%.
+                                    int overall_count = baud_now * dataTypes.Length * addressMax + data_type_now * addressMax + station_id_now;
                                     int percent = Convert.ToInt16(100.0 * overall_count / progress_max);
                                     myUIProgBar(overall_count, progressBarProgress);
                                     myUILabel(percent.ToString() + "%", labelProgress);
@@ -184,9 +184,9 @@ namespace ModbusDeviceScanner
                 else
                 {
                     bool ok = false;
-                    UInt16[] my0 = new UInt16[3];
-                    UInt16[] my2 = new UInt16[16 / 2];
-                    UInt16[] my3 = new UInt16[10 / 2];
+                    UInt16[] myProtocol = new UInt16[3];
+                    UInt16[] myModelName = new UInt16[16 / 2];
+                    UInt16[] myFwVersion = new UInt16[10 / 2];
 
                     string[] subItem = new string[5];
                     subItem[0] = station_id_now.ToString();
@@ -198,12 +198,12 @@ namespace ModbusDeviceScanner
                     // Entries 1 and 2 must match the current baud and framing indices, or the
                     // device is not listed at this setting. If this read fails, the check is
                     // skipped.
-                    ok = Modbus_Poll.modbus.ReadUInt16((byte)station_id_now, 82, (UInt16)my0.Length, ref my0);
+                    ok = Modbus_Poll.modbus.ReadUInt16((byte)station_id_now, Regs.address485, (UInt16)myProtocol.Length, ref myProtocol);
                     // check
                     if (ok == true)
                     {
-                        if ((my0[1] != baud_now) ||
-                            (my0[2] != data_type_now))
+                        if ((myProtocol[1] != baud_now) ||
+                            (myProtocol[2] != data_type_now))
                         {
                             return;
                         }
@@ -212,15 +212,15 @@ namespace ModbusDeviceScanner
                     // Reads 8 registers (16 bytes), low byte first, up to the first zero byte. For
                     // example, 0x4241, 0x0043 gives bytes 41 42 43 00 and myLen 4, which counts
                     // the zero byte. With no zero byte, all 16 bytes are used.
-                    ok = Modbus_Poll.modbus.ReadUInt16((byte)station_id_now, 32, (UInt16)my2.Length, ref my2);
+                    ok = Modbus_Poll.modbus.ReadUInt16((byte)station_id_now, Regs.modelName, (UInt16)myModelName.Length, ref myModelName);
                     if (ok == true)
                     {
                         byte[] myStr = new byte[20];
-                        int myLen = my2.Length * 2;
-                        for (int i = 0; i < my2.Length; i++)
+                        int myLen = myModelName.Length * 2;
+                        for (int i = 0; i < myModelName.Length; i++)
                         {
-                            myStr[i * 2 + 0] = (byte)my2[i];
-                            myStr[i * 2 + 1] = (byte)(my2[i] >> 8);
+                            myStr[i * 2 + 0] = (byte)myModelName[i];
+                            myStr[i * 2 + 1] = (byte)(myModelName[i] >> 8);
                             if (myStr[i * 2 + 0] == 0)
                             {
                                 myLen = i * 2 + 1;
@@ -243,15 +243,15 @@ namespace ModbusDeviceScanner
                     }
 
                     // Same unpacking as the model name, over 5 registers (10 bytes).
-                    ok = Modbus_Poll.modbus.ReadUInt16((byte)station_id_now, 64, (UInt16)my3.Length, ref my3);
+                    ok = Modbus_Poll.modbus.ReadUInt16((byte)station_id_now, Regs.firmwareVersion, (UInt16)myFwVersion.Length, ref myFwVersion);
                     if (ok == true)
                     {
                         byte[] myStr = new byte[12];
-                        int myLen = my3.Length * 2;
-                        for (int i = 0; i < my3.Length; i++)
+                        int myLen = myFwVersion.Length * 2;
+                        for (int i = 0; i < myFwVersion.Length; i++)
                         {
-                            myStr[i * 2 + 0] = (byte)my3[i];
-                            myStr[i * 2 + 1] = (byte)(my3[i] >> 8);
+                            myStr[i * 2 + 0] = (byte)myFwVersion[i];
+                            myStr[i * 2 + 1] = (byte)(myFwVersion[i] >> 8);
                             if (myStr[i * 2 + 0] == 0)
                             {
                                 myLen = i * 2 + 1;
@@ -275,11 +275,11 @@ namespace ModbusDeviceScanner
 
                     // device_count is the next free slot in arrays of addressMax entries. Grid row
                     // i and entry i describe the same device.
-                    MbTableIds[device_count] = station_id_now;
+                    mb_tbl_id[device_count] = station_id_now;
                     mb_tbl_rate[device_count] = baud_now;
                     mb_tbl_type[device_count] = data_type_now;
                     mb_tbl_name[device_count] = subItem[3];
-                    MbTableVersions[device_count] = subItem[4];
+                    mb_tbl_version[device_count] = subItem[4];
                     device_count++;
                 }
             }
@@ -321,14 +321,14 @@ namespace ModbusDeviceScanner
 
             for (int i = 0; i < device_count; i++)
             {
-                DeviceControl.mb_device[i].id = MbTableIds[i];
+                DeviceControl.mb_device[i].id = mb_tbl_id[i];
                 DeviceControl.mb_device[i].baud_id = mb_tbl_rate[i];
                 DeviceControl.mb_device[i].data_type = mb_tbl_type[i];
                 DeviceControl.mb_device[i].baud_string = baudrates[mb_tbl_rate[i]].ToString();
                 DeviceControl.mb_device[i].data_type_string = dataTypes[mb_tbl_type[i]];
 
                 DeviceControl.mb_device[i].model_name = mb_tbl_name[i];
-                DeviceControl.mb_device[i].fw_version = MbTableVersions[i];
+                DeviceControl.mb_device[i].fw_version = mb_tbl_version[i];
             }
             // The flag is set only after every entry is copied.
             DeviceControl.mb_device_table_update = true;

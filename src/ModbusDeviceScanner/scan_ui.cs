@@ -15,9 +15,6 @@ namespace ModbusDeviceScanner
         /// order.
         /// </summary>
         private int[] baudrates = new int[5] { 9600, 19200, 38400, 57600, 115200 };
-        /// <summary>
-        /// Its length must stay 6 to match the literal in the overall progress count.
-        /// </summary>
         private string[] dataTypes = new string[6] { "N81", "N82", "E81", "E82", "O81", "O82" };
 
         // Control
@@ -59,12 +56,12 @@ namespace ModbusDeviceScanner
         private bool _EXIT;
 
         // External variable
-        public int[] MbTableIds = new int[addressMax];
+        public int[] mb_tbl_id = new int[addressMax];
         public int[] mb_tbl_rate = new int[addressMax];
         public int[] mb_tbl_type = new int[addressMax];
 
         public string[] mb_tbl_name = new string[addressMax];
-        public string[] MbTableVersions = new string[addressMax];
+        public string[] mb_tbl_version = new string[addressMax];
         public int mb_tbl_count;
 
         // Constructor
