@@ -180,18 +180,14 @@ namespace UI01
         public string string_filter(string text, string code)
         {
             text = text.Trim();
-            int temp = text.IndexOf(code);
-            string temp_str = text.Substring(temp + code.Length);
-            return temp_str;
+            return text.Substring(text.IndexOf(code) + code.Length);
         }
 
         public bool string_filter_int(string text, string code, out int value)
         {
             value = -1;
 
-            string temp_str = string_filter(text, code);
-
-            return Int32.TryParse(temp_str, out value);
+            return Int32.TryParse(string_filter(text, code), out value);
         }
 
         /// <summary>

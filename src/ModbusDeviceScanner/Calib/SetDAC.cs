@@ -363,17 +363,17 @@ namespace ModbusDeviceScanner.Calib
         private void button_dac_enable_high_Click(object sender, EventArgs e)
         {
             // This word and the next differ only in bit 15. 0x8000 is bit 15 alone.
-            DeviceControl.pms_dac_calib_set_dac((ushort)0x8E42);
+            DeviceControl.pms_dac_calib_set_dac(0x8E42);
         }
 
         private void button_dac_disable_high_Click(object sender, EventArgs e)
         {
-            DeviceControl.pms_dac_calib_set_dac((ushort)0xE42);
+            DeviceControl.pms_dac_calib_set_dac(0xE42);
         }
 
         private void button_dac_enable_low_Click(object sender, EventArgs e)
         {
-            DeviceControl.pms_dac_calib_set_dac((ushort)0x8000);
+            DeviceControl.pms_dac_calib_set_dac(0x8000);
         }
     }
 }
