@@ -208,7 +208,7 @@ namespace UI01
             {
                 return false;
             }
-            labelInfo_ModelName.Text = regs_to_string(id, Regs.modelName - Regs.modelName, 16);
+            labelInfo_ModelName.Text = regs_to_string(id, 0, 16);
             labelInfo_SerialNo.Text = regs_to_string(id, Regs.serialNo - Regs.modelName, 16);
             labelInfo_FwVer.Text = regs_to_string(id, Regs.firmwareVersion - Regs.modelName, 16);
             labelInfo_FwChkSum.Text = id[Regs.firmwareChecksum - Regs.modelName].ToString("X4");
@@ -1320,8 +1320,7 @@ namespace UI01
                 // The line break comes before each row, so the file does not end with an empty
                 // line.
                 plot_export_sw.WriteLine("");
-                string tmp = string.Format("{0:yyyy/MM/dd HH:mm:ss}", plot_date_time[index]);
-                plot_export_sw.Write(tmp);
+                plot_export_sw.Write(string.Format("{0:yyyy/MM/dd HH:mm:ss}", plot_date_time[index]));
                 for (int nseries = 0; nseries < 1; nseries++)
                 {
                     plot_export_sw.Write(",");
@@ -1574,7 +1573,7 @@ namespace UI01
                 Punit = PdMultiplier.Length - 1;
             }
             // Scales Pd by the factor for its unit index. For example, index 3 multiplies by 1000.
-            Pd = Convert.ToSingle((double)Pd * PdMultiplier[Punit]);
+            Pd = Convert.ToSingle(Pd * PdMultiplier[Punit]);
             // The square root needs a non-negative value. The sign is taken off here and restored
             // on the result, so negative pressure gives negative velocity.
             if (Pd < 0)
@@ -1621,9 +1620,9 @@ namespace UI01
                 float tm = Convert.ToSingle(numericUpDown_Setting_V_TM.Value);
                 float rh = Convert.ToSingle(numericUpDown_Setting_V_RH.Value);
                 float k = Convert.ToSingle(numericUpDown_Setting_V_K.Value);
-                float ppm = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * 100); // hPa to Pa
+                float pair = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * 100); // hPa to Pa
                 float analog = Convert.ToSingle(numericUpDownAnalogUpper1.Value);
-                label_p2v_upper.Text = p_to_v(tm, rh, k, ppm, analog, QuantityUnit[0].Ch1_unit).ToString("F2") + " m/s";
+                label_p2v_upper.Text = p_to_v(tm, rh, k, pair, analog, QuantityUnit[0].Ch1_unit).ToString("F2") + " m/s";
             }
         }
 
@@ -1634,9 +1633,9 @@ namespace UI01
                 float tm = Convert.ToSingle(numericUpDown_Setting_V_TM.Value);
                 float rh = Convert.ToSingle(numericUpDown_Setting_V_RH.Value);
                 float k = Convert.ToSingle(numericUpDown_Setting_V_K.Value);
-                float ppm = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * 100); // hPa to Pa
+                float pair = Convert.ToSingle(numericUpDown_Setting_V_Pair.Value * 100); // hPa to Pa
                 float analog = Convert.ToSingle(numericUpDownAnalogLower1.Value);
-                label_p2v_lower.Text = p_to_v(tm, rh, k, ppm, analog, QuantityUnit[0].Ch1_unit).ToString("F2") + " m/s";
+                label_p2v_lower.Text = p_to_v(tm, rh, k, pair, analog, QuantityUnit[0].Ch1_unit).ToString("F2") + " m/s";
             }
         }
 
@@ -1708,8 +1707,8 @@ namespace UI01
                     MessageBox.Show("Invalid Number.", "Data Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                // All 20 floats are written in one request starting at register 264.
-                if (Modbus_Poll.modbus.WriteFloat(DeviceControl.unitTargetStationID, 264, 20, data))
+                // All 20 floats are written in one request starting at PressUnit.
+                if (Modbus_Poll.modbus.WriteFloat(DeviceControl.unitTargetStationID, Regs.PressUnit, 20, data))
                 {
                     DeviceControl.ctrlStatus = "Write Interpolation Table Done";
                 }
