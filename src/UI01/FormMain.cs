@@ -454,7 +454,8 @@ namespace UI01
 
         private void tabControlMain_Deselected(object sender, TabControlEventArgs e)
         {
-            if (e.TabPage == tabPageDisplay)
+            // Deselected comes before Selecting, which refuses the change while a log runs.
+            if (e.TabPage == tabPageDisplay && !LogEnable)
             {
                 display_timer_enable = false;
                 timerDisplay.Stop();

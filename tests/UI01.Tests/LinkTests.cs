@@ -96,6 +96,10 @@ namespace UI01.Tests
             tabs.SelectedTab = Control<TabPage>("tabPageInfo");
             Set(form, "LogEnable", false);
             Assert.Same(Control<TabPage>("tabPageDisplay"), tabs.SelectedTab);
+            Assert.True(Control<System.Windows.Forms.Timer>("timerDisplay").Enabled);
+            int plotted = Get<int>(form, "plot_data_counter");
+            Click("timerDisplay_Tick");
+            Assert.Equal(plotted + 1, Get<int>(form, "plot_data_counter"));
         }
 
         [Fact]
